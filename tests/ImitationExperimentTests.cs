@@ -99,7 +99,7 @@ public class ImitationExperimentTests
     public void AClickOutsideThePlayButtonPlaysNothing()
     {
         Host host = ImitationExperimentTests.AtFirstSound();
-        host.Run("click 10 10");
+        host.Run("click 350 300");
         Assert.Single(UnityEngine.GUI.buttons);
         Assert.Empty(UnityEngine.AudioSource.played);
     }
