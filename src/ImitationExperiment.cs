@@ -51,8 +51,8 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         // C and R change count with no bounds, so the study can be stepped backwards into
-        // recording or transition steps; going back through a transition does not undo its
-        // audioIndex increment, and passing it again increments once more.
+        // recording steps; R steps back past a transition step and undoes its audioIndex
+        // increment, so passing it again selects the same sound.
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.C))
         {
             this.count++;
@@ -60,6 +60,11 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.R))
         {
             this.count--;
+            if ((this.count == 10) || (this.count == 13) || (this.count == 17) || (this.count == 20) || (this.count == 23))
+            {
+                this.audioIndex--;
+                this.count--;
+            }
         }
         if (this.count == 0)
         {

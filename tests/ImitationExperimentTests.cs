@@ -38,6 +38,9 @@ public class ImitationExperimentTests
         host.Run("wait 5");
         Assert.Equal("Sonido 2, pulsa G para grabar. Clica en el botón para escuchar el sonido.", host.experiment.message);
         Assert.Equal(1, host.experiment.audioIndex);
+        host.Run("r");
+        Assert.Equal("Grabando..." + Host.frameTime, host.experiment.message);
+        Assert.Equal(0, host.experiment.audioIndex);
     }
 
     [Fact]
