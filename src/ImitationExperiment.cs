@@ -113,7 +113,7 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         if (this.count == 9)
         {
             this.recordTime += UnityEngine.Time.deltaTime;
-            this.message = (Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString()) as string);
+            this.message = Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString());
             if (!(this.recordTime < 5))
             {
                 this.count++;
@@ -134,7 +134,7 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         if (this.count == 12)
         {
             this.recordTime += UnityEngine.Time.deltaTime;
-            this.message = (Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString()) as string);
+            this.message = Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString());
             if (!(this.recordTime < 5))
             {
                 this.count++;
@@ -150,7 +150,7 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         if (this.count == 15)
         {
             this.recordTime += UnityEngine.Time.deltaTime;
-            this.message = (Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString()) as string);
+            this.message = Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString());
             if (!(this.recordTime < 5))
             {
                 this.count++;
@@ -173,7 +173,7 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         if (this.count == 19)
         {
             this.recordTime += UnityEngine.Time.deltaTime;
-            this.message = (Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString()) as string);
+            this.message = Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString());
             if (!(this.recordTime < 5))
             {
                 this.count++;
@@ -189,7 +189,7 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         if (this.count == 22)
         {
             this.recordTime += UnityEngine.Time.deltaTime;
-            this.message = (Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString()) as string);
+            this.message = Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString());
             if (!(this.recordTime < 5))
             {
                 this.count++;
@@ -205,7 +205,7 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         if (this.count == 25)
         {
             this.recordTime += UnityEngine.Time.deltaTime;
-            this.message = (Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString()) as string);
+            this.message = Boo.Lang.Runtime.RuntimeServices.op_Addition("Grabando...", this.recordTime.ToString());
             if (!(this.recordTime < 5))
             {
                 this.count++;
