@@ -229,9 +229,9 @@ public class ImitationExperiment : UnityEngine.MonoBehaviour
         {
             if (!(this.volumeTransform.position.y <= -0.19f))
             {
-                UnityEngine.Vector3 position1 = this.volumeTransform.position;
-                position1.y = this.volumeTransform.position.y - (this.speedVol * UnityEngine.Time.deltaTime);
-                this.volumeTransform.position = position1;
+                UnityEngine.Vector3 position = this.volumeTransform.position;
+                position.y = this.volumeTransform.position.y - (this.speedVol * UnityEngine.Time.deltaTime);
+                this.volumeTransform.position = position;
             }
         }
         // Maps the slider's y range [-0.19, 2.8] onto volume [0, 1]: y = -0.19 gives 0, y = 2.8
